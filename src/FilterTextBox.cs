@@ -36,7 +36,7 @@ namespace TestFilterTextBox
 		{
             if (this.simulateTabOnReturn)
             {
-                if (e.KeyChar == (char)13)  // Return = 13
+                if (e.KeyChar == (char)Keys.Return)
                 {
                     ContainerControl cc;
                     cc = this.getContainerControl(this);
