@@ -38,14 +38,12 @@ namespace TestFilterTextBox
             {
                 if (e.KeyChar == (char)Keys.Return)
                 {
-                    ContainerControl cc;
-                    cc = this.getContainerControl(this);
+                    ContainerControl cc = this.getContainerControl(this);
                     if (cc != null)
                     {
-                        Type theType = cc.GetType();
                         // ProcessTabKey is non-public, so it is called by reflection; the argument
                         // true moves focus forward.
-                        theType.InvokeMember("ProcessTabKey", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, cc, new object[] { true });
+                        cc.GetType().InvokeMember("ProcessTabKey", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, cc, new object[] { true });
 
                         // Marking the key handled stops the Enter character from reaching the
                         // text.
